@@ -1,0 +1,8 @@
+namespace atftestservice
+{
+    public enum AssertType
+    {
+        EQUAL,
+        NOTNULL
+    }
+}
