@@ -1,0 +1,9 @@
+namespace atfemberlib
+{
+    public enum CommandType
+    {
+        GET_DIRECTORY,
+        INVOKE,
+        SET_VALUE
+    }
+}

@@ -1,0 +1,10 @@
+namespace atfemberlib
+{
+    public enum ElementType
+    {
+        ROOT,
+        NODE,
+        PARAMETER,
+        FUNCTION
+    }
+}
