@@ -47,7 +47,7 @@ namespace atfunittest
         }
 
         [Test]
-        public void assertActualStringMustNameVariable()
+        public void assertMapperRejectsEachBadPartAlone()
         {
             XmlTestCampaignTestcaseResultAssert xmlAssert = new XmlTestCampaignTestcaseResultAssert();
             xmlAssert.type = "equals";
@@ -55,6 +55,27 @@ namespace atfunittest
             xmlAssert.actual.Item = "$unknown";
             Assert.Throws<MappingException>(() =>
                 new AssertMapper().mapAssert(xmlAssert, new List<GlobalVar>(), "p"));
+            // A null or empty Item, a null actual, or an empty type is rejected on its own.
+            List<GlobalVar> globalVars = new GlobalVarMapper().mapGlobalVars(new[] { "actualName" });
+            xmlAssert.type = "";
+            xmlAssert.actual.Item = "$actualName";
+            Assert.Throws<MappingException>(() => new AssertMapper().mapAssert(xmlAssert, globalVars, "p"));
+            xmlAssert.type = "equals";
+            foreach (object item in new object[] { null, "" })
+            {
+                xmlAssert.actual.Item = item;
+                Assert.Throws<MappingException>(() => new AssertMapper().mapAssert(xmlAssert, globalVars, "p"));
+            }
+            xmlAssert.actual = null;
+            Assert.Throws<MappingException>(() => new AssertMapper().mapAssert(xmlAssert, globalVars, "p"));
+        }
+
+        [Test]
+        public void deviceMapperRejectsMissingNameOfValidIp()
+        {
+            XmlTestCampaignDevice xmlDevice = new XmlTestCampaignDevice();
+            xmlDevice.ip = "000.000.000.000";
+            Assert.Throws<MappingException>(() => new DeviceMapper().mapDevices(new[] { xmlDevice }));
         }
 
         [Test]
@@ -86,6 +107,21 @@ namespace atfunittest
             deviceHandler.traverseDeviceTree("device/streaming/sessions/sources", null);
             ex = Assert.Throws<ArgumentException>(() => deviceHandler.callFunction("delete"));
             StringAssert.Contains("delete", ex.Message);
+        }
+
+        [Test]
+        public void createdSourceIsReachedThroughGlobalVar()
+        {
+            DeviceHandler deviceHandler = DeviceHandler.getInstance;
+            deviceHandler.deviceAccess = new DeviceAccessStub();
+            deviceHandler.connect("test", 1234);
+            deviceHandler.traverseDeviceTree("device/streaming/sessions/sources", null);
+            List<GlobalVar> globalVars = new GlobalVarMapper().mapGlobalVars(new[] { "sourceId" });
+            globalVars[0].value = deviceHandler.callFunction("create");
+
+            deviceHandler.traverseDeviceTree("device/streaming/sessions/sources/$sourceId", globalVars);
+            Assert.NotNull(globalVars[0].value);
+            Assert.AreEqual(globalVars[0].value, deviceHandler.getParameterValue("id"));
         }
     }
 }
