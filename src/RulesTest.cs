@@ -53,21 +53,23 @@ namespace atfunittest
             xmlAssert.type = "equals";
             xmlAssert.actual = new XmlTestCampaignTestcaseResultAssertActual();
             xmlAssert.actual.Item = "$unknown";
-            Assert.Throws<MappingException>(() =>
-                new AssertMapper().mapAssert(xmlAssert, new List<GlobalVar>(), "p"));
-            // A null or empty Item, a null actual, or an empty type is rejected on its own.
             List<GlobalVar> globalVars = new GlobalVarMapper().mapGlobalVars(new[] { "actualName" });
-            xmlAssert.type = "";
+            TestDelegate map = () => new AssertMapper().mapAssert(xmlAssert, globalVars, "p");
+            Assert.Throws<MappingException>(map);
+            // From a valid assert, an empty type, a null or empty Item, or a null actual is each
+            // rejected on its own.
             xmlAssert.actual.Item = "$actualName";
-            Assert.Throws<MappingException>(() => new AssertMapper().mapAssert(xmlAssert, globalVars, "p"));
+            Assert.DoesNotThrow(map);
+            xmlAssert.type = "";
+            Assert.Throws<MappingException>(map);
             xmlAssert.type = "equals";
             foreach (object item in new object[] { null, "" })
             {
                 xmlAssert.actual.Item = item;
-                Assert.Throws<MappingException>(() => new AssertMapper().mapAssert(xmlAssert, globalVars, "p"));
+                Assert.Throws<MappingException>(map);
             }
             xmlAssert.actual = null;
-            Assert.Throws<MappingException>(() => new AssertMapper().mapAssert(xmlAssert, globalVars, "p"));
+            Assert.Throws<MappingException>(map);
         }
 
         [Test]
